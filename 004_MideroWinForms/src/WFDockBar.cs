@@ -8,6 +8,7 @@ namespace Midero.WinForms
     {
         public WFDockBar()
         {
+            InitializeComponent();
             // Closing only hides the panel, so Toggle can show the same instance again.
             this.HideOnClose = true;
         }
