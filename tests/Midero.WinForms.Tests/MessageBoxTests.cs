@@ -20,38 +20,30 @@ public class MessageBoxTests
     static DialogResult Answer(Func<DialogResult> show, string button, out Seen seen)
     {
         Seen found = null;
-        var timer = new Timer { Interval = 50 };
-        timer.Tick += (s, e) =>
-        {
-            var box = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Visible && f.Modal);
-            if (box == null)
-                return;
-            timer.Stop();
-            var all = Controls(box).ToList();
-            var buttons = all.OfType<Button>().Where(b => b.Visible).OrderBy(b => b.Left).ToList();
-            found = new Seen
-            {
-                Text = all.OfType<TextBox>().FirstOrDefault()?.Text,
-                Caption = box.Text,
-                Accept = (box.AcceptButton as Button)?.Text,
-                Cancel = (box.CancelButton as Button)?.Text,
-                Buttons = buttons.Select(b => b.Text).ToList(),
-                HasIcon = all.OfType<PictureBox>().Any(p => p.Image != null),
-                Width = box.Width,
-            };
-            if (!(box is WFMessageBox) || button == null)
-                box.Close();
-            else
-                buttons.Single(b => b.Text == button).PerformClick();
-        };
-        timer.Start();
         try
         {
-            return show();
+            return Dialogs.Answer(show, box =>
+            {
+                var all = Controls(box).ToList();
+                var buttons = all.OfType<Button>().Where(b => b.Visible).OrderBy(b => b.Left).ToList();
+                found = new Seen
+                {
+                    Text = all.OfType<TextBox>().FirstOrDefault()?.Text,
+                    Caption = box.Text,
+                    Accept = (box.AcceptButton as Button)?.Text,
+                    Cancel = (box.CancelButton as Button)?.Text,
+                    Buttons = buttons.Select(b => b.Text).ToList(),
+                    HasIcon = all.OfType<PictureBox>().Any(p => p.Image != null),
+                    Width = box.Width,
+                };
+                if (!(box is WFMessageBox) || button == null)
+                    box.Close();
+                else
+                    buttons.Single(b => b.Text == button).PerformClick();
+            });
         }
         finally
         {
-            timer.Dispose();
             seen = found;
         }
     }
