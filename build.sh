@@ -5,7 +5,7 @@ set -euo pipefail
 cd "$(dirname "$0")"
 root=$PWD
 
-packages=(mono-complete xvfb xauth libgdiplus)
+packages=(mono-complete xvfb xauth libgdiplus liblept5 libleptonica-dev)
 missing=()
 for p in "${packages[@]}"; do
     dpkg -s "$p" >/dev/null 2>&1 || missing+=("$p")
