@@ -1,4 +1,3 @@
-using Midero.InvoiceDigitizer.Data;
 
 
 using Microsoft.EntityFrameworkCore;

@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using Microsoft.Extensions.Logging;
-using Midero.InvoiceDigitizer.Data;
 using Microsoft.EntityFrameworkCore;
 using System.Runtime.ExceptionServices;
 using System.Runtime.CompilerServices;

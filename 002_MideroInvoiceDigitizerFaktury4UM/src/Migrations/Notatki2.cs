@@ -23,6 +23,8 @@ namespace Midero.InvoiceDigitizer.Faktury4U.Models.Migrations
         /// </summary>
         protected override void Up(MigrationBuilder migrationBuilder)
         {
+            // From this model on the file's account column is named idUserId.
+            migrationBuilder.RenameColumn(name: "IDUserId", table: "PlikiPrzesylek", newName: "idUserId");
             // Both new columns are nullable so rows already in Notatki stay valid without a
             // backfill. A note may belong to an office, to a company, to both or to neither.
             migrationBuilder.AddColumn<Guid>(
@@ -96,6 +98,7 @@ namespace Midero.InvoiceDigitizer.Faktury4U.Models.Migrations
             migrationBuilder.DropColumn(
                 name: "FirmaNIP",
                 table: "Notatki");
+            migrationBuilder.RenameColumn(name: "idUserId", table: "PlikiPrzesylek", newName: "IDUserId");
         }
         /// <summary>
         /// Snapshot of the whole model as it stands after this migration. It is never run against

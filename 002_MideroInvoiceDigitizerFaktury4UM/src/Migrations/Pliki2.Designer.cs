@@ -1,7 +1,6 @@
 namespace Midero.InvoiceDigitizer.Faktury4U.Models.Migrations
 {
     using System;
-    using Midero.InvoiceDigitizer.Faktury4U.Data;
     using Microsoft.EntityFrameworkCore;
     using Microsoft.EntityFrameworkCore.Infrastructure;
     using Microsoft.EntityFrameworkCore.Metadata;
