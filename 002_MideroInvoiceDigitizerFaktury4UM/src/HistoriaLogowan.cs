@@ -12,7 +12,7 @@ namespace Midero.InvoiceDigitizer.Faktury4U.Models
         [Key, DatabaseGenerated(DatabaseGeneratedOption.Identity)]
         public int Id { get; set; }
 
-        [Required, MaxLength(80)]
+        [Required, MaxLength(256)]
         public string Login { get; set; }
 
         [Required, MaxLength(32)]

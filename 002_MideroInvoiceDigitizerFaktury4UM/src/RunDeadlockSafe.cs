@@ -69,6 +69,14 @@ namespace Midero.InvoiceDigitizer.Faktury4U.Models
                         }
                         throw;
                     }
+                    // SaveChanges wraps the provider exception, so the deadlock code is read from
+                    // InnerException.
+                    catch (DbUpdateException dbue) when (dbue.InnerException is PostgresException ipex && ipex.SqlState == "40P01")
+                    {
+                        logger.LogWarning(dbue.InnerException, $"Działanie zlecone przez {caller} napotkało zakleszczenie bazy danych i będzie powtórnie wykonywane.");
+                        await Task.Delay(rnd.Next(MIN_WAIT, MAX_WAIT));
+                        continue;
+                    }
                     catch (NpgsqlException ex) when (ex.IsTransient && retryCount > 0)
                     {
                         // Transient connection errors are retried without a log entry.

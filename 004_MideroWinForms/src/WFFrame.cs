@@ -154,7 +154,7 @@ namespace Midero.WinForms
 				// also cannot assign to Text of the parent
 
 				HookCenterWindow.Initialize();
-				return MessageBox.Show(owner, text, caption, buttons, icon, defaultButton);
+				return MessageBox.Show(owner, text, caption, buttons, icon, defaultButton, options);
 			}
 
 			// info is not distinguished

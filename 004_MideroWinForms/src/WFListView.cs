@@ -107,6 +107,17 @@ namespace Midero.WinForms
             this.selChangedTimer.Tick += this.selChangedTimer_Tick;
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            // The timer is stopped with the list, so it raises no event after disposal.
+            if (disposing)
+            {
+                this.selChangedTimer.Dispose();
+            }
+
+            base.Dispose(disposing);
+        }
+
         // C++'daki makro..
         public int MAKELONG(int low, int high)
         {

@@ -40,7 +40,7 @@ namespace Midero.WinForms
 
        public decimal Value
        {
-           get { return int.Parse(Text); }
+           get { return decimal.Parse(Text); }
            set
            {
                if (value < minValue || value > maxValue)

@@ -92,6 +92,16 @@ namespace Midero.WinForms
             }
         }
 
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            // A recreated window starts without the hint, so it is sent again.
+            if (this.cueText != null)
+            {
+                this.SetCueText(this.cueType, this.cueText);
+            }
+        }
+
         /// <summary>
         /// Silik metni ayarlar.
         /// </summary>

@@ -57,9 +57,16 @@ namespace Midero.WinForms
         }
         protected override void OnKeyDown(KeyEventArgs e)
         {
-            // Marks the coming selection change as keyboard-driven until the timer ticks.
+            // Marks the coming selection change as keyboard-driven until the timer ticks or a
+            // mouse button goes down.
             selKey = true;
             base.OnKeyDown(e);
+        }
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            // A click selects by mouse, whatever key came before it.
+            selKey = false;
+            base.OnMouseDown(e);
         }
         TreeNode sel;
         protected override void OnAfterSelect(TreeViewEventArgs e)

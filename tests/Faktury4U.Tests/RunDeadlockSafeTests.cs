@@ -51,13 +51,17 @@ public class RunDeadlockSafeTests : IClassFixture<RunDeadlockSafeTests.Database>
         {
             var result = await RunDeadlockSafe.CallTransaction(async c =>
             {
-                if (++calls == 1)
-                    throw await Deadlock(c);
+                switch (++calls)
+                {
+                    case 1: throw await Deadlock(c);
+                    // A deadlock met by SaveChanges comes wrapped.
+                    case 2: throw new DbUpdateException("zapis", await Deadlock(c));
+                }
                 c.Biura.Add(Biuro("COMMIT"));
                 await c.SaveChangesAsync();
                 return calls;
             }, ctx, NullLogger.Instance);
-            Assert.Equal(2, result);
+            Assert.Equal(3, result);
         }
 
         using (var ctx = Context())

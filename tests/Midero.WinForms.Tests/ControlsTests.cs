@@ -225,6 +225,12 @@ public class ControlsTests
             Assert.Throws<ArgumentOutOfRangeException>(() => box.MaxValue = 4);
             Assert.Throws<ArgumentOutOfRangeException>(() => box.Value = 11);
             Assert.Equal("5", box.Text);
+
+            // A maximum above the int range holds numbers above it too.
+            box.MaxValue = 5000000000m;
+            box.Text = "3000000000";
+            Assert.True(box.IsValid);
+            Assert.Equal(3000000000m, box.Value);
         }
     }
 

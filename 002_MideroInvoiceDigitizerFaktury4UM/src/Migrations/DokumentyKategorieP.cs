@@ -6,8 +6,7 @@ namespace Midero.InvoiceDigitizer.Faktury4U.Models.Migrations
 {
     /// <summary>
     /// What F4UContext sets and Kontrahent-Wersje2 left out: the documents' second and third
-    /// category and description with their indexes, the unique key of a counterparty's version,
-    /// and a user's creation time.
+    /// category and description with their indexes, and a user's creation time.
     /// </summary>
     [DbContext(typeof(F4UContext))]
     [Migration("20231208110000_Dokumenty-KategorieP")]
@@ -21,14 +20,6 @@ namespace Midero.InvoiceDigitizer.Faktury4U.Models.Migrations
             migrationBuilder.AddColumn<string>(name: "OpisP2", table: "Dokumenty", maxLength: 1024, nullable: true);
             migrationBuilder.CreateIndex(name: "IX_Dokumenty_KategoriaP1", table: "Dokumenty", column: "KategoriaP1");
             migrationBuilder.CreateIndex(name: "IX_Dokumenty_KategoriaP2", table: "Dokumenty", column: "KategoriaP2");
-
-            // A counterparty may have several versions: the unique key takes Wersja in.
-            migrationBuilder.DropIndex(name: "IX_Kontrahenci_Akronim_NIP_FirmaNIP", table: "Kontrahenci");
-            migrationBuilder.CreateIndex(
-                name: "IX_Kontrahenci_Akronim_NIP_FirmaNIP_Wersja",
-                table: "Kontrahenci",
-                columns: new[] { "Akronim", "NIP", "FirmaNIP", "Wersja" },
-                unique: true);
 
             migrationBuilder.AlterColumn<DateTime>(
                 name: "Created",
@@ -50,13 +41,6 @@ namespace Midero.InvoiceDigitizer.Faktury4U.Models.Migrations
                 defaultValueSql: "CURRENT_DATE",
                 oldClrType: typeof(DateTime),
                 oldDefaultValueSql: "CURRENT_TIMESTAMP");
-
-            migrationBuilder.DropIndex(name: "IX_Kontrahenci_Akronim_NIP_FirmaNIP_Wersja", table: "Kontrahenci");
-            migrationBuilder.CreateIndex(
-                name: "IX_Kontrahenci_Akronim_NIP_FirmaNIP",
-                table: "Kontrahenci",
-                columns: new[] { "Akronim", "NIP", "FirmaNIP" },
-                unique: true);
 
             migrationBuilder.DropIndex(name: "IX_Dokumenty_KategoriaP1", table: "Dokumenty");
             migrationBuilder.DropIndex(name: "IX_Dokumenty_KategoriaP2", table: "Dokumenty");

@@ -583,8 +583,8 @@ namespace Midero.InvoiceDigitizer.Faktury4U.Models.Migrations
 
                     b.Property<string>("Login")
                         .IsRequired()
-                        .HasColumnType("character varying(80)")
-                        .HasMaxLength(80);
+                        .HasColumnType("character varying(256)")
+                        .HasMaxLength(256);
 
                     b.HasKey("Id");
 

@@ -7,8 +7,8 @@ using Microsoft.EntityFrameworkCore.Migrations;
 namespace Midero.InvoiceDigitizer.Faktury4U.Models.Migrations
 {
     /// <summary>
-    /// Widens the user login, current password and password-history columns from 80 to 256
-    /// characters. The id in the Migration attribute orders this step among the others and is the
+    /// Widens the user login, failed-login login, current password and password-history columns
+    /// from 80 to 256 characters. The id in the Migration attribute orders this step among the others and is the
     /// value recorded as applied, so it must stay unchanged once deployed.
     /// </summary>
     [DbContext(typeof(F4UContext))]
@@ -26,6 +26,16 @@ namespace Midero.InvoiceDigitizer.Faktury4U.Models.Migrations
             migrationBuilder.AlterColumn<string>(
                 name: "Login",
                 table: "Users",
+                maxLength: 256,
+                nullable: false,
+                oldClrType: typeof(string),
+                oldType: "character varying(80)",
+                oldMaxLength: 80);
+
+            // Failed logins record the same login, so they take the same length.
+            migrationBuilder.AlterColumn<string>(
+                name: "Login",
+                table: "NieudaneLogowania",
                 maxLength: 256,
                 nullable: false,
                 oldClrType: typeof(string),
@@ -67,6 +77,15 @@ namespace Midero.InvoiceDigitizer.Faktury4U.Models.Migrations
             migrationBuilder.AlterColumn<string>(
                 name: "Login",
                 table: "Users",
+                type: "character varying(80)",
+                maxLength: 80,
+                nullable: false,
+                oldClrType: typeof(string),
+                oldMaxLength: 256);
+
+            migrationBuilder.AlterColumn<string>(
+                name: "Login",
+                table: "NieudaneLogowania",
                 type: "character varying(80)",
                 maxLength: 80,
                 nullable: false,
@@ -620,12 +639,10 @@ namespace Midero.InvoiceDigitizer.Faktury4U.Models.Migrations
                         .HasColumnType("character varying(32)")
                         .HasMaxLength(32);
 
-                    // This column stays at 80 characters while Users.Login now allows 256. A login
-                    // longer than 80 characters does not fit here.
                     b.Property<string>("Login")
                         .IsRequired()
-                        .HasColumnType("character varying(80)")
-                        .HasMaxLength(80);
+                        .HasColumnType("character varying(256)")
+                        .HasMaxLength(256);
 
                     b.HasKey("Id");
 

@@ -561,8 +561,8 @@ namespace Midero.InvoiceDigitizer.Faktury4U.Models.Migrations
 
                     b.Property<string>("Login")
                         .IsRequired()
-                        .HasMaxLength(80)
-                        .HasColumnType("character varying(80)");
+                        .HasMaxLength(256)
+                        .HasColumnType("character varying(256)");
 
                     b.HasKey("Id");
 

@@ -74,6 +74,17 @@ namespace Midero.InvoiceDigitizer.Faktury4U.Models.Migrations
                 table: "Kontrahenci",
                 columns: new[] { "Akronim", "NIP", "FirmaNIP", "Wersja" });
 
+            // The unique index takes Wersja in too, so a counterparty can keep several versions.
+            migrationBuilder.DropIndex(
+                name: "IX_Kontrahenci_Akronim_NIP_FirmaNIP",
+                table: "Kontrahenci");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Kontrahenci_Akronim_NIP_FirmaNIP_Wersja",
+                table: "Kontrahenci",
+                columns: new[] { "Akronim", "NIP", "FirmaNIP", "Wersja" },
+                unique: true);
+
             // This serves per-firm lookups filtered by Waznosc.
             migrationBuilder.CreateIndex(
                 name: "IX_Kontrahenci_FirmaNIP_Waznosc",
@@ -135,6 +146,10 @@ namespace Midero.InvoiceDigitizer.Faktury4U.Models.Migrations
                 name: "IX_Dokumenty_KontrahentAkronim_KontrahentNIP_FirmaNIP_Kontrahe~",
                 table: "Dokumenty");
 
+            migrationBuilder.DropIndex(
+                name: "IX_Kontrahenci_Akronim_NIP_FirmaNIP_Wersja",
+                table: "Kontrahenci");
+
             // Dropping Wersja discards every version number. Rollback requires each (Akronim, NIP,
             // FirmaNIP) to appear only once in Kontrahenci. If several versions of one
             // counterparty exist, adding the three-column key below fails.
@@ -158,6 +173,12 @@ namespace Midero.InvoiceDigitizer.Faktury4U.Models.Migrations
                 name: "PK_Kontrahenci",
                 table: "Kontrahenci",
                 columns: new[] { "Akronim", "NIP", "FirmaNIP" });
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Kontrahenci_Akronim_NIP_FirmaNIP",
+                table: "Kontrahenci",
+                columns: new[] { "Akronim", "NIP", "FirmaNIP" },
+                unique: true);
 
             migrationBuilder.CreateIndex(
                 name: "IX_Dokumenty_KontrahentAkronim_KontrahentNIP_FirmaNIP",
@@ -696,8 +717,8 @@ namespace Midero.InvoiceDigitizer.Faktury4U.Models.Migrations
 
                     b.Property<string>("Login")
                         .IsRequired()
-                        .HasMaxLength(80)
-                        .HasColumnType("character varying(80)");
+                        .HasMaxLength(256)
+                        .HasColumnType("character varying(256)");
 
                     b.HasKey("Id");
 
@@ -855,7 +876,7 @@ namespace Midero.InvoiceDigitizer.Faktury4U.Models.Migrations
 
                     b.HasIndex("NIP", "FirmaNIP");
 
-                    b.HasIndex("Akronim", "NIP", "FirmaNIP")
+                    b.HasIndex("Akronim", "NIP", "FirmaNIP", "Wersja")
                         .IsUnique();
 
                     b.ToTable("Kontrahenci");

@@ -595,8 +595,8 @@ namespace Midero.InvoiceDigitizer.Faktury4U.Models.Migrations
 
                     b.Property<string>("Login")
                         .IsRequired()
-                        .HasMaxLength(80)
-                        .HasColumnType("character varying(80)");
+                        .HasMaxLength(256)
+                        .HasColumnType("character varying(256)");
 
                     b.HasKey("Id");
 
@@ -756,10 +756,7 @@ namespace Midero.InvoiceDigitizer.Faktury4U.Models.Migrations
 
                     b.HasIndex("NIP", "FirmaNIP");
 
-                    // This unique index leaves Wersja out, so only one row can exist per acronym,
-                    // NIP and FirmaNIP combination. A second version of the same triple is
-                    // rejected even though the primary key alone would allow it.
-                    b.HasIndex("Akronim", "NIP", "FirmaNIP")
+                    b.HasIndex("Akronim", "NIP", "FirmaNIP", "Wersja")
                         .IsUnique();
 
                     b.ToTable("Kontrahenci");
